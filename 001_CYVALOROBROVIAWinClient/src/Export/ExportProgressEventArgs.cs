@@ -2,6 +2,8 @@ using System;
 
 namespace CYVALOR.OBROVIA.WinClient.Export
 {
+	public delegate void ExportProgressHandler(object sender, ExportProgressEventArgs e);
+
 	public class ExportProgressEventArgs : EventArgs
 	{
 		private int m_TotalRecords;

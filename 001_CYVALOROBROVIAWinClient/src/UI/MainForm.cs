@@ -732,6 +732,11 @@ namespace CYVALOR.OBROVIA.WinClient.UI
         {
             tvvMain.Enabled = enabled;
             mnuWWW.Enabled = enabled;
+            // Under Mono the menu of an MDI child merged with this one is a copy made once, which
+            // must follow too.
+            foreach (Form oChild in this.MdiChildren)
+                if (oChild.MergedMenu != null)
+                    oChild.MergedMenu.MenuItems[1].Enabled = enabled;
         }
 
         private bool ShowData(bool dataOnly)
