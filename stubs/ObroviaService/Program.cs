@@ -168,8 +168,7 @@ namespace ObroviaService
 		/// </summary>
 		static DataTable ReadCsv(string fileName)
 		{
-			string[] lines = File.ReadAllLines(Path.Combine(Path.Combine(
-				Path.GetDirectoryName(typeof(Program).Assembly.Location), "data"), fileName), Encoding.UTF8);
+			string[] lines = File.ReadAllLines(Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), fileName), Encoding.UTF8);
 			DataTable table = new DataTable();
 			foreach (string name in lines[0].Split(';'))
 				table.Columns.Add(name, name == "Date" ? typeof(DateTime) : name == "Hour" ? typeof(int)
