@@ -28,25 +28,31 @@ namespace ObroviaService
 		}
 
 		/// <summary>
-		/// Starts listening on 127.0.0.1 and answers requests on a background thread until the
-		/// returned listener is closed.
+		/// Starts listening on 127.0.0.1 and answers each request as it comes, until the returned
+		/// listener is closed.
 		/// </summary>
 		public static HttpListener Start(int port)
 		{
 			HttpListener listener = new HttpListener();
 			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
 			listener.Start();
-			Thread worker = new Thread(delegate()
-			{
-				while (listener.IsListening)
-				{
-					try { Answer(listener.GetContext()); }
-					catch (Exception) { }
-				}
-			});
-			worker.IsBackground = true;
-			worker.Start();
+			listener.BeginGetContext(new AsyncCallback(Received), listener);
 			return listener;
+		}
+
+		static void Received(IAsyncResult ar)
+		{
+			HttpListener listener = (HttpListener)ar.AsyncState;
+			try
+			{
+				HttpListenerContext context = listener.EndGetContext(ar);
+				listener.BeginGetContext(new AsyncCallback(Received), listener);
+				Answer(context);
+			}
+			catch (Exception)
+			{
+				// The listener was closed, or the client went away before its answer.
+			}
 		}
 
 		static void Answer(HttpListenerContext context)
@@ -85,6 +91,8 @@ namespace ObroviaService
 			}
 			writer.WriteEndDocument();
 			writer.Close();
+			// Each answer closes its connection: the client opens a new one for the next call.
+			context.Response.KeepAlive = false;
 			context.Response.ContentType = "text/xml; charset=utf-8";
 			context.Response.ContentLength64 = body.Length;
 			context.Response.OutputStream.Write(body.GetBuffer(), 0, (int)body.Length);
