@@ -25,23 +25,16 @@ namespace WinClient.Tests
 		}
 
 		/// <summary>
-		/// Once the dialog T is shown, fills it in and presses OK (or Storno); then runs FillData
-		/// and returns the DataReady that arrives, or null when CancelledByUser came instead.
+		/// Fills the dialog T in and presses OK (or Storno), then returns the DataReady that
+		/// FillData brings, or null when CancelledByUser came instead.
 		/// </summary>
 		private static DataReadyEventArgs Fill<T>(DataManagerBase manager, Action<T> input, bool ok) where T : Form
 		{
-			System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
-			answer.Interval = 100;
-			answer.Tick += delegate
+			Ui.Answer<T>(delegate(T dialog)
 			{
-				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
-				if (dialog == null)
-					return;
-				answer.Stop();
 				input(dialog);
 				(ok ? dialog.AcceptButton : dialog.CancelButton).PerformClick();
-			};
-			answer.Start();
+			});
 			return Fill(manager);
 		}
 

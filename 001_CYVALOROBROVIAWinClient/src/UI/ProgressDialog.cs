@@ -75,7 +75,6 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 		    //
 		    AutoScaleBaseSize = new System.Drawing.Size( 5, 13 );
 		    ClientSize = new System.Drawing.Size( 296, 72 );
-		    ControlBox = false;
 		    Controls.Add( prbProgress );
 		    Controls.Add( lblMessage );
 		    FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
