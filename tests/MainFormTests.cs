@@ -57,39 +57,44 @@ namespace WinClient.Tests
 		{
 			TreeView tree = m_Form.Controls.OfType<TreeView>().Single();
 
-			CallRUTList();
+			CallRUTList(m_Form.Menu);
 			TreeNode waiting = tree.Nodes[2];
 			Assert.Equal("Seznam RÚT - výsledky (6 záznamů)", waiting.Text);
 
 			Answer("Přerušit volání");
-			CallRUTList();
+			CallRUTList(m_Form.Menu);
 			Assert.Same(waiting, tree.Nodes[2]);
 			Assert.Equal(3, tree.Nodes.Count);
 
 			Answer("Ignorovat data");
-			CallRUTList();
+			CallRUTList(m_Form.Menu);
 			Assert.NotSame(waiting, tree.Nodes[2]);
 			Assert.Equal(3, tree.Nodes.Count);
 			waiting = tree.Nodes[2];
 
 			Answer("Zobrazit data");
-			CallRUTList();
+			CallRUTList(m_Form.Menu);
 			Assert.NotSame(waiting, tree.Nodes[2]);
 			ChildForm result = (ChildForm)m_Form.MdiChildren.Single();
 			Assert.Equal(6, result.DataSource.Tables[result.DataMember].Rows.Count);
 			Assert.StartsWith("Seznam RÚT - ", tree.Nodes[1].Nodes[0].Text);
 			Assert.True(m_Form.Controls.OfType<ToolBar>().Single().Buttons[5].Enabled);
+			// With the result window open, the menu shown is its merged copy.
 			Assert.True(result.MergedMenu.MenuItems[1].Enabled);
+			waiting = tree.Nodes[2];
+			Answer("Ignorovat data");
+			CallRUTList(result.MergedMenu);
+			Assert.NotSame(waiting, tree.Nodes[2]);
 		}
 
 		/// <summary>
-		/// Clicks WWW služby > Seznam RÚT and keeps the windows working until the message label
-		/// tells of the result, the last thing DataManager_DataReady does.
+		/// Clicks WWW služby > Seznam RÚT in the menu given and keeps the windows working until the
+		/// message label tells of the result, the last thing DataManager_DataReady does.
 		/// </summary>
-		private void CallRUTList()
+		private void CallRUTList(Menu menu)
 		{
 			Label message = m_Form.Controls.OfType<Label>().Single();
-			m_Form.Menu.MenuItems[1].MenuItems[3].PerformClick();
+			menu.MenuItems[1].MenuItems[3].PerformClick();
 			Ui.WaitFor(() => message.Text == "Výsledky ze služby Seznam RÚT");
 		}
 
