@@ -89,7 +89,7 @@ namespace WinClient.Tests
 				form.StartDate = new DateTime(2026, 12, 1);
 				form.EndDate = new DateTime(2026, 12, 1);
 				form.EndHour = 12;
-				form.Version = ViceNakladyVersion.EVersion;
+				form.Controls.OfType<ComboBox>().Single(list => list.Name == "cmbVersion").SelectedItem = ViceNakladyVersion.EVersion;
 			}, true);
 
 			Assert.Null(e.Exception);

@@ -48,7 +48,6 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 		public ViceNakladyVersion Version
 		{
 			get { return (ViceNakladyVersion) cmbVersion.SelectedItem; }
-			set { cmbVersion.SelectedItem = value; }
 		}
 
 		public void AddStartHour(int hour)
