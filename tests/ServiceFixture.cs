@@ -4,7 +4,7 @@ using System.Net.Sockets;
 using CYVALOR.OBROVIA.WinClient.WSControl;
 using Xunit;
 
-// The tests open forms and share one service stand-in: they run one at a time.
+// The tests open forms and wait for their windows: they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace WinClient.Tests
