@@ -222,7 +222,7 @@ namespace Infragistics.Win.UltraWinGrid
 		/// </summary>
 		internal void GroupBy(string key)
 		{
-			m_GroupByColumn = m_Layout.Bands[0].Columns.Find(delegate(UltraGridColumn column) { return column.Key == key; });
+			m_GroupByColumn = Column(key);
 			m_GroupByBox.Text = key;
 			ApplySort();
 			int groups = m_Rows.ToTable(true, key).Rows.Count;
@@ -230,12 +230,17 @@ namespace Infragistics.Win.UltraWinGrid
 				InitializeGroupByRow(this, new InitializeGroupByRowEventArgs());
 		}
 
+		private UltraGridColumn Column(string key)
+		{
+			return m_Layout.Bands[0].Columns.Find(delegate(UltraGridColumn column) { return column.Key == key; });
+		}
+
 		/// <summary>A click sorts by the column, a second one reverses it; with Ctrl the columns sorted already stay after it.</summary>
 		private void View_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
 			if (m_Layout.Override.HeaderClickAction != HeaderClickAction.SortMulti || e.Button != MouseButtons.Left)
 				return;
-			UltraGridColumn clicked = m_Layout.Bands[0].Columns[m_Rows.Table.Columns.IndexOf(m_View.Columns[e.ColumnIndex].DataPropertyName)];
+			UltraGridColumn clicked = Column(m_View.Columns[e.ColumnIndex].DataPropertyName);
 			SortIndicator next = clicked.SortIndicator == SortIndicator.Ascending ? SortIndicator.Descending : SortIndicator.Ascending;
 			if ((ModifierKeys & Keys.Control) == 0)
 				foreach (UltraGridColumn column in m_Layout.Bands[0].SortedColumns.ToArray())
