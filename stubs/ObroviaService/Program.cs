@@ -43,15 +43,25 @@ namespace ObroviaService
 		static void Received(IAsyncResult ar)
 		{
 			HttpListener listener = (HttpListener)ar.AsyncState;
+			HttpListenerContext context = null;
 			try
 			{
-				HttpListenerContext context = listener.EndGetContext(ar);
-				listener.BeginGetContext(new AsyncCallback(Received), listener);
-				Answer(context);
+				context = listener.EndGetContext(ar);
 			}
 			catch (Exception)
 			{
-				// The listener was closed, or the client went away before its answer.
+				// A client that went away, or the listener closed: it listens on while open.
+			}
+			try
+			{
+				if (listener.IsListening)
+					listener.BeginGetContext(new AsyncCallback(Received), listener);
+				if (context != null)
+					Answer(context);
+			}
+			catch (Exception)
+			{
+				// The listener closed, or the client went away before its answer.
 			}
 		}
 
