@@ -45,7 +45,9 @@ namespace WinClient.Tests
 			manager.DataReady += delegate(object sender, DataReadyEventArgs e) { result = e; done.Set(); };
 			manager.CancelledByUser += delegate { done.Set(); };
 			manager.FillData();
-			Assert.True(done.WaitOne(20000), "FillData ended with neither DataReady nor CancelledByUser");
+			// The thread keeps its windows working meanwhile, as the program's UI thread does: the
+			// call's continuations may be posted to it.
+			Ui.WaitFor(() => done.WaitOne(0));
 			return result;
 		}
 
