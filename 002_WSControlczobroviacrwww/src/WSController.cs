@@ -140,10 +140,8 @@ namespace CYVALOR.OBROVIA.WinClient.WSControl
             // credentials) apply to all wrapper methods.
             m_internalProxyService = new global::WSControl.cz.obrovia_cr.www.MainWebService();  
             m_czCulture = new System.Globalization.CultureInfo("cs-CZ");
-            // The short date pattern is fixed to day.month.four-digit-year, but the calls format
-            // with "D", which is the long date pattern of cs-CZ, so this setting does not reach
-            // the strings sent. For example, 5 March 2024 is sent in the long Czech form with the
-            // month name in words, not as 05.03.2024.
+            // The short date pattern is fixed to day.month.four-digit-year, and the calls format
+            // with "d", so 5 March 2024 is sent as 05.03.2024.
             m_czCulture.DateTimeFormat.ShortDatePattern = "dd.MM.yyyy";
         }
 
@@ -166,11 +164,11 @@ namespace CYVALOR.OBROVIA.WinClient.WSControl
         {
             try
             {
-                // Dates go over the wire as text in Czech long date format, so the service must
+                // Dates go over the wire as text in the short date pattern dd.MM.yyyy, so the service must
                 // parse that form. Switching to another culture or pattern changes the request. In
                 // the catch, "throw exception" resets the stack trace to this method, unlike a
                 // bare throw.
-                return m_internalProxyService.GetOkoIndex(startDate.ToString("D",m_czCulture),endDate.ToString("D",m_czCulture),columns);
+                return m_internalProxyService.GetOkoIndex(startDate.ToString("d",m_czCulture),endDate.ToString("d",m_czCulture),columns);
             }
             catch(System.Exception exception)
             {
@@ -190,8 +188,8 @@ namespace CYVALOR.OBROVIA.WinClient.WSControl
         {
             try
             {
-                return m_internalProxyService.BeginGetOkoIndex(startDate.ToString("D", m_czCulture)
-                    , endDate.ToString("D", m_czCulture)
+                return m_internalProxyService.BeginGetOkoIndex(startDate.ToString("d", m_czCulture)
+                    , endDate.ToString("d", m_czCulture)
                     , columns,asyncCB,asyncState);
             }
             catch (System.Exception exception)
@@ -227,8 +225,8 @@ namespace CYVALOR.OBROVIA.WinClient.WSControl
                 // false, the flag is also false, so the serializer leaves the element out of the
                 // request and the service applies its own default. With true, the element is sent
                 // as true.
-                return m_internalProxyService.GetOkoCenyHod(startDate.ToString("D", m_czCulture)
-                   , endDate.ToString("D", m_czCulture)
+                return m_internalProxyService.GetOkoCenyHod(startDate.ToString("d", m_czCulture)
+                   , endDate.ToString("d", m_czCulture)
                    , startHour
                    , endHour
                    , inEUR
@@ -252,8 +250,8 @@ namespace CYVALOR.OBROVIA.WinClient.WSControl
             {
                 // Same pairing as the synchronous call: inEUR also serves as inEURSpecified, so
                 // false is never sent explicitly and the element is left out instead.
-                return m_internalProxyService.BeginGetOkoCenyHod(startDate.ToString("D", m_czCulture)
-                    , endDate.ToString("D", m_czCulture)
+                return m_internalProxyService.BeginGetOkoCenyHod(startDate.ToString("d", m_czCulture)
+                    , endDate.ToString("d", m_czCulture)
                     , startHour
                     , endHour
                     , inEUR
@@ -293,7 +291,7 @@ namespace CYVALOR.OBROVIA.WinClient.WSControl
             {
                 // The wrapper's parameter order (dates, hours, version) differs from the proxy's
                 // (version first), so when editing, keep the mapping rather than the position.
-                return m_internalProxyService.GetVicenaklady(version,startDate.ToString("D",m_czCulture),endDate.ToString("D",m_czCulture),startHour,endHour);
+                return m_internalProxyService.GetVicenaklady(version,startDate.ToString("d",m_czCulture),endDate.ToString("d",m_czCulture),startHour,endHour);
             }
             catch (System.Exception exception)
             {
@@ -313,8 +311,8 @@ namespace CYVALOR.OBROVIA.WinClient.WSControl
             {
                 // Same reordering as GetVicenaklady: version moves to the front of the proxy call.
                 return m_internalProxyService.BeginGetVicenaklady(version
-                        , startDate.ToString("D", m_czCulture)
-                        , endDate.ToString("D", m_czCulture)
+                        , startDate.ToString("d", m_czCulture)
+                        , endDate.ToString("d", m_czCulture)
                         , startHour
                         , endHour
                         , asyncCB

@@ -17,7 +17,6 @@ namespace ObroviaService
 		public const string ServicePath = "/OBROVIA_WEB_SERVICE/OBROVIAMainService.asmx";
 		const string SoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
 		const string ServiceNamespace = "http://OBROVIA/WEBSERVICES";
-		static readonly CultureInfo m_czCulture = new CultureInfo("cs-CZ");
 
 		static void Main(string[] args)
 		{
@@ -155,7 +154,7 @@ namespace ObroviaService
 
 		static DateTime Date(XmlElement call, string name)
 		{
-			return DateTime.ParseExact(Text(call, name), "D", m_czCulture);
+			return DateTime.ParseExact(Text(call, name), "dd.MM.yyyy", CultureInfo.InvariantCulture);
 		}
 
 		static string DateFilter(XmlElement call)
