@@ -66,6 +66,12 @@ namespace WinClient.Tests
 			Assert.Same(waiting, tree.Nodes[2]);
 			Assert.Equal(3, tree.Nodes.Count);
 
+			// Closed with no choice, the dialog keeps the result and skips the call too.
+			Ui.Answer<IgnoreDataDialog>(dialog => dialog.Close());
+			CallRUTList(m_Form.Menu);
+			Assert.Same(waiting, tree.Nodes[2]);
+			Assert.Equal(3, tree.Nodes.Count);
+
 			Answer("Ignorovat data");
 			CallRUTList(m_Form.Menu);
 			Assert.NotSame(waiting, tree.Nodes[2]);

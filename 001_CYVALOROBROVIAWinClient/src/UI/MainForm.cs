@@ -543,7 +543,6 @@ namespace CYVALOR.OBROVIA.WinClient.UI
         private void DataManager_DataReady(object sender, DataReadyEventArgs e)
         {
             //this is called from secondary thread
-            m_NowCallingWS = false;
             m_WSDataReady = true;
             // Only one unshown result is kept. CallWebService asks the user what to do with it
             // before a new call can replace it.
@@ -579,6 +578,9 @@ namespace CYVALOR.OBROVIA.WinClient.UI
             // goes in as a top-level tree node, after the two roots, so Nodes[1] stays the results
             // root.
             this.Invoke(new MethodInvoker(AddNode), null);
+            // Cleared once the node is complete and in the tree, so a new call can take it as
+            // the pending result, and before the message so DisplayAppMessage does not suppress it.
+            m_NowCallingWS = false;
             this.Invoke(new MessageHandler(DisplayAppMessage), args);
         }
 
@@ -625,10 +627,11 @@ namespace CYVALOR.OBROVIA.WinClient.UI
                     oDataIgnoreDlg.Message += "Co chcete s daty udělat?";
                     switch (oDataIgnoreDlg.ShowDialog())
                     {
-                        // Abort keeps the old result and skips the new call. Ignore drops it. Yes
-                        // shows it first, and the call is skipped if ShowData refuses, for example
-                        // at the 10-form limit. Any other result goes on with the call.
+                        // Abort, or closing the dialog without a choice, keeps the old result and
+                        // skips the new call. Ignore drops it. Yes shows it first, and the call is
+                        // skipped if ShowData refuses, for example at the 10-form limit.
                         case DialogResult.Abort:
+                        default:
                             return;
                         case DialogResult.Ignore:	//ignore data
                             m_RetNode.Remove();
@@ -866,6 +869,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
                     // Reached only if m_WSDataReady is set but the pending result has already been
                     // cleared.
                     System.Diagnostics.Debug.Assert(false, "Do této větve by to nemělo dojít");
+                    SwitchWWWFunction(true);
                     return false;
                 }
             }
