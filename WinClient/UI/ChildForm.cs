@@ -25,8 +25,8 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
-		private BuilderCSV myB;
-		private Director myD;
+		private BuilderCSV myBuilder;
+		private Director myDirector;
 		private ProgressDialog progressDialog;
 		private string fileName;
 		private Guid m_FormGuid;
@@ -215,9 +215,9 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 					return;
 			}
 			//export dat ... 
-			myB = new BuilderCSV();
-			myD = new Director(myB);
-			myD.ExportProgress += new ExportProgressHandler(Director_ExportProgress);
+			myBuilder = new BuilderCSV();
+			myDirector = new Director(myBuilder);
+			myDirector.ExportProgress += new ExportProgressHandler(Director_ExportProgress);
 			progressDialog = new ProgressDialog();
 			Cursor.Current=Cursors.WaitCursor;
 			progressDialog.Show();
@@ -225,7 +225,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 			progressDialog.Message = "Exportuji data. Prosím čekejte...";
 			// DataSource and DataMember must both be set before export, since the table is looked
 			// up by DataMember.
-			bool result = myD.ExportData(DataSource.Tables[DataMember]);
+			bool result = myDirector.ExportData(DataSource.Tables[DataMember]);
 			progressDialog.Close();
 			progressDialog.Dispose();
 			Cursor.Current = Cursors.Default;
@@ -237,7 +237,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 				{
 					// The file is written only after the Director reports success. A save failure
 					// shows its own message and skips the completion notice.
-					myB.SaveCsvFile (fileName);
+					myBuilder.SaveCsvFile (fileName);
 				}
 				catch (Exception ex)
 				{
@@ -256,7 +256,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 		{
 			progressDialog.MinValue = 1;
 			progressDialog.MaxValue = e.TotalRecords;
-			progressDialog.ActualProgessValue = e.DoneRecords;
+			progressDialog.ActualProgressValue = e.DoneRecords;
 			progressDialog.Refresh();
 		}
 

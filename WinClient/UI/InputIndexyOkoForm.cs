@@ -247,7 +247,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 		    lblStartDate.Size = new System.Drawing.Size( 96, 16 );
 		    lblStartDate.TabIndex = 6;
 		    lblStartDate.Text = "Počáteční datum";
-		    lblStartDate.Click += new System.EventHandler( label1_Click );
+		    lblStartDate.Click += new System.EventHandler( lblStartDate_Click );
 		    //
 		    // lblEndDate
 		    //
@@ -324,7 +324,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 		{
 		}
 
-		private void label1_Click(object sender, EventArgs e)
+		private void lblStartDate_Click(object sender, EventArgs e)
 		{
 		}
 	}

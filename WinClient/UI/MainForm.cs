@@ -287,7 +287,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Form1";
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.MainForm_Closing);
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.MainForm_Load);
 			this.ResumeLayout(false);
 
 		}
@@ -313,7 +313,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 			Application.Run(oUI);
 		}
 
-        private void Form1_Load(object sender, System.EventArgs e)
+        private void MainForm_Load(object sender, System.EventArgs e)
         {
             //create and show the Splash Screen
             SplashScreenForm s = new SplashScreenForm();
@@ -681,19 +681,19 @@ namespace CYVALOR.OBROVIA.WinClient.UI
         private void tvvMain_Click(object sender, System.EventArgs e)
         {
             //get the tag that was sen on button
-            TreeNode resultNode = tvvMain.SelectedNode;
+            TreeNode selectedNode = tvvMain.SelectedNode;
             // Tag types decide the action. DataManagersOrder marks a service node and starts a
             // call. Guid marks a shown result and activates its form. WSReturnStatus marks a
             // pending result and shows it. The two root nodes have no Tag and do nothing.
-            if (resultNode.Tag != null && resultNode.Tag.ToString() != string.Empty)
+            if (selectedNode.Tag != null && selectedNode.Tag.ToString() != string.Empty)
             {
-                if (resultNode.Tag is DataManagersOrder)
+                if (selectedNode.Tag is DataManagersOrder)
                 {
-                    CallWebService((int)(DataManagersOrder)resultNode.Tag);
+                    CallWebService((int)(DataManagersOrder)selectedNode.Tag);
                 }
-                else if (resultNode.Tag is Guid)
+                else if (selectedNode.Tag is Guid)
                 {
-                    ActivateChildForm((System.Guid)resultNode.Tag);
+                    ActivateChildForm((System.Guid)selectedNode.Tag);
                 }
                 else ShowData(false);
             }
@@ -702,10 +702,10 @@ namespace CYVALOR.OBROVIA.WinClient.UI
         private void ActivateChildForm(System.Guid formGuid)
         {
             //find Child form
-            ChildForm form1 = FindChildForm(formGuid);
-            if (form1 != null)
+            ChildForm oForm = FindChildForm(formGuid);
+            if (oForm != null)
             {
-                form1.Activate();
+                oForm.Activate();
                 //show message
                 DisplayAppMessage("Formulář aktivován.");
             }
@@ -929,9 +929,9 @@ namespace CYVALOR.OBROVIA.WinClient.UI
                 tvvMain.SelectedNode = selectedNode;
         }
 
-        private void RemoveFrmFromTreeview(System.Guid formNode)
+        private void RemoveFrmFromTreeview(System.Guid formGuid)
         {
-            TreeNode node = FindFormNode(formNode);
+            TreeNode node = FindFormNode(formGuid);
             if (node != null)	//only remove when node was found
                 node.Remove();
         }

@@ -40,7 +40,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 			get { return prbProgress.Maximum; }
 			set { prbProgress.Maximum = value; }
 		}
-		public int ActualProgessValue
+		public int ActualProgressValue
 		{
 			get { return prbProgress.Value; }
 			set { prbProgress.Value = value; }
