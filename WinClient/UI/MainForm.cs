@@ -355,12 +355,12 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 
         private void BuildToolbar()
         {
-            // Tags are assigned by position. Buttons[4] is the separator and Buttons[5] is export,
-            // and both are left without a Tag; tlbMainBar_ButtonClick relies on that.
-            tlbMainBar.Buttons[0].Tag = DataManagersOrder.DataManagerIndexyOko;
-            tlbMainBar.Buttons[1].Tag = DataManagersOrder.DataManagerCenyOko;
-            tlbMainBar.Buttons[2].Tag = DataManagersOrder.DataManagerVicenaklady;
-            tlbMainBar.Buttons[3].Tag = DataManagersOrder.DataManagerRUTList;
+            // The separator and the export button are left without a Tag; tlbMainBar_ButtonClick
+            // relies on that.
+            btnIndexyOko.Tag = DataManagersOrder.DataManagerIndexyOko;
+            btnCenyOko.Tag = DataManagersOrder.DataManagerCenyOko;
+            btnVicenaklady.Tag = DataManagersOrder.DataManagerVicenaklady;
+            btnRUTList.Tag = DataManagersOrder.DataManagerRUTList;
         }
 
         private delegate void MessageHandler(string message);
@@ -429,7 +429,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
             mnuWWWIndexy.Click += new EventHandler(this.MnuWS_Click );
 
             //add them to collection
-            mainMenu1.MenuItems[1].MenuItems.AddRange(
+            mnuWWW.MenuItems.AddRange(
 				new System.Windows.Forms.MenuItem[] {
                         mnuWWWIndexy,
 														mnuWWWCeny,
@@ -575,8 +575,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
             string message = "Výsledky ze služby " + e.ServiceName;
             object[] args = {message};
             // MethodInvoker takes no arguments, so AddNode reads the node from m_RetNode. The node
-            // goes in as a top-level tree node, after the two roots, so Nodes[1] stays the results
-            // root.
+            // goes in as a top-level tree node, after the two roots, so they keep their places.
             this.Invoke(new MethodInvoker(AddNode), null);
             // Cleared once the node is complete and in the tree, so a new call can take it as
             // the pending result, and before the message so DisplayAppMessage does not suppress it.
@@ -836,20 +835,19 @@ namespace CYVALOR.OBROVIA.WinClient.UI
                             //assign new GUID to created form
                             oChild.FormGuid = Guid.NewGuid();
                             // The Guid links the tree node, the form and DecrementChildFormCount.
-                            // FindFormNode casts every child of Nodes[1] to Guid, so only
-                            // Guid-tagged nodes may be added there.
+                            // FindFormNode casts every child of the results root to Guid, so
+                            // only Guid-tagged nodes may be added there.
                             oTreeNode.Tag = oChild.FormGuid;
                             //insert Node into TreeView - Results node
-                            tvvMain.Nodes[1].Nodes.Add(oTreeNode);
+                            tvvMain.Nodes[(int)RootNodeOrder.ResultList].Nodes.Add(oTreeNode);
 
                             //show form after everything else is done
                             oChild.Show();
                             DisplayAppMessage("Data z WWW služby " + m_lastDREA.ServiceName + " zobrazena.");
 
                             oChild.Dock = DockStyle.Fill;
-                            // Buttons[5] is the export button because of the order given to
-                            // AddRange. It is disabled again when the form count drops to zero.
-                            tlbMainBar.Buttons[5].Enabled = true;   //enable export button
+                            // The export button is disabled again when the form count drops to zero.
+                            btnExport.Enabled = true;   //enable export button
                             break;
                     }
 
@@ -885,7 +883,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
             else
             {
                 //only btnExport butting doesn't have any Tag data
-                if (tlbMainBar.Buttons.IndexOf(e.Button) == 5)
+                if (e.Button == btnExport)
                 {
                     //if there is any child form, export it
                     if (this.ActiveMdiChild != null)
@@ -939,7 +937,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
         private TreeNode FindFormNode(System.Guid formGuid)
         {
             TreeNode node = null;
-            foreach (TreeNode nodeItem in tvvMain.Nodes[1].Nodes)
+            foreach (TreeNode nodeItem in tvvMain.Nodes[(int)RootNodeOrder.ResultList].Nodes)
                 if ((System.Guid)nodeItem.Tag == formGuid)
                 {
                     node = nodeItem;
@@ -959,7 +957,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
              */
             m_ChildFormCount--;
             if (m_ChildFormCount == 0)
-                tlbMainBar.Buttons[5].Enabled = false;  //disable export button
+                btnExport.Enabled = false;  //disable export button
             RemoveFrmFromTreeview(formGuid);
             DisplayAppMessage("Formulář zavřen uživatelem");
         }
