@@ -30,7 +30,6 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 		private ProgressDialog progressDialog;
 		private string fileName;
 		private Guid m_FormGuid;
-		private int rowNumber;
 		private System.Windows.Forms.SaveFileDialog saveFileDialog1;
 
 		public ChildForm()
@@ -158,7 +157,7 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 			set
 			{
 				if (value == null) throw new System.ArgumentNullException();
-				dataGrid1.DataSource = (System.Object)value;
+				dataGrid1.DataSource = value;
 			}
 		}
 

@@ -296,25 +296,25 @@ namespace CYVALOR.OBROVIA.WinClient.UI
 		{
 			String value ="";
 			if (chkbDate.Checked)
-				value += (string)chkbDate.Tag + "&";
+				value += chkbDate.Tag + "&";
 			if (chkbISP.Checked)
-				value += (string)chkbISP.Tag + "&";
+				value += chkbISP.Tag + "&";
 			if (chkbISV.Checked)
-				value += (string)chkbISV.Tag + "&";
+				value += chkbISV.Tag + "&";
 			if (chkbIDP.Checked)
-				value += (string)chkbIDP.Tag + "&";
+				value += chkbIDP.Tag + "&";
 			if (chkbIDV.Checked)
-				value += (string)chkbIDV.Tag + "&";
+				value += chkbIDV.Tag + "&";
 			if (chkbISPE.Checked)
-				value += (string)chkbISPE.Tag + "&";
+				value += chkbISPE.Tag + "&";
 			if (chkbISVE.Checked)
-				value += (string)chkbISVE.Tag + "&";
+				value += chkbISVE.Tag + "&";
 			if (chkbIDPE.Checked)
-				value += (string)chkbIDPE.Tag + "&";
+				value += chkbIDPE.Tag + "&";
 			if (chkbIDVE.Checked)
-				value += (string)chkbIDVE.Tag + "&";
+				value += chkbIDVE.Tag + "&";
 			if (chkbEuro.Checked)
-				value += (string)chkbEuro.Tag + "&";
+				value += chkbEuro.Tag + "&";
 			// Drops the trailing '&'. The length check keeps Substring from getting -1 when
 			// nothing is checked, so the result is then an empty string.
 			return value.Length>0?value.Substring(0, value.Length-1):value;
